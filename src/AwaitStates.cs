@@ -58,3 +58,13 @@ internal static class AwaitStates {
         }
     }
 }
+
+internal abstract class AwaiterBase<T> { }
+
+internal interface IAwaiter { }
+
+internal interface IResultSource<T> { }
+
+internal interface IContinuation { }
+
+internal interface IStateMachineBox { }

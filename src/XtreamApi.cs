@@ -9,6 +9,7 @@ using libmpv.Json;
 using torvizo_player.M3U;
 using torvizo_player.M3U.Models;
 using torvizo_player.M3U.Xtream.Entities;
+using AppSettings = a.AppConfig.AppSettings;
 
 public sealed partial class XtreamApi
 {
@@ -492,7 +493,7 @@ public sealed partial class XtreamApi
 		return await Task.Run<T>(new Func<T>(downloader.Download), token).ConfigureAwait(false);
 	}
 
-	private sealed class JsonDownloader<T>
+	internal sealed class JsonDownloader<T>
 	{
 		public Uri Url;
 

@@ -1,0 +1,12 @@
+using System.Net;
+
+public static class ProxyProvider
+{
+    /// <summary>
+    /// The proxy every download uses: the system's.
+    /// </summary>
+    public static IWebProxy aih()
+    {
+        return WebRequest.GetSystemWebProxy();
+    }
+}
