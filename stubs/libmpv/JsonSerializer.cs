@@ -23,7 +23,10 @@ namespace libmpv.Json
         {
             using (var reader = new JsonTextReader(new StreamReader(stream, Encoding.UTF8, true, 4096, true)))
             {
-                return Newtonsoft.Json.JsonSerializer.CreateDefault().Deserialize<T>(reader);
+                // Like the string form, text after the value is an error.
+                var serializer = Newtonsoft.Json.JsonSerializer.CreateDefault();
+                serializer.CheckAdditionalContent = true;
+                return serializer.Deserialize<T>(reader);
             }
         }
 
