@@ -35,7 +35,7 @@ namespace torvizo_player.M3U.Models
     /// <summary>
     /// The account's state as the panel reports it.
     /// </summary>
-    public sealed class MagUserInfo
+    public class MagUserInfo
     {
         public string status;
         public string active_cons;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using torvizo_player.M3U.Models;
 
 // The Xtream player API's replies, with its JSON field names.
 namespace torvizo_player.M3U.Xtream.Entities
@@ -8,15 +9,9 @@ namespace torvizo_player.M3U.Xtream.Entities
         public UserInfo user_info;
         public ServerInfo server_info;
 
-        public sealed class UserInfo
+        public sealed class UserInfo : MagUserInfo
         {
             public int auth;
-            public string status;
-            public string active_cons;
-            public string max_connections;
-            public string exp_date;
-            public string username;
-            public string password;
         }
 
         public sealed class ServerInfo
