@@ -44,7 +44,8 @@ public sealed partial class XtreamApi
 	}
 
 	/// <summary>
-	/// Fails with the '0' marker for an empty host or when neither account request returns data. On
+	/// Fails with the '0' marker for an empty host, when neither account request returns data, or
+	/// when the answer has no server info, as a panel gives for wrong credentials. On
 	/// success it uses 'X' and carries the server url and port reported by the panel, not the host
 	/// that was passed in.
 	/// </summary>
@@ -56,7 +57,7 @@ public sealed partial class XtreamApi
 			return new LoadResult(null, null, null, null, '0', null, null, null, null);
 		}
 		XtreamPlayerApi playerApi = await XtreamApi.GetPlayerApiAsync(host, port, username, password, token);
-		if (playerApi == null)
+		if (playerApi?.server_info == null)
 		{
 			return new LoadResult(null, null, null, null, '0', null, null, null, null);
 		}
