@@ -17,7 +17,7 @@ namespace torvizo_player.Classes
         /// <summary>
         /// Takes on a refreshed account's values. The refresh knows no name, so Name stays.
         /// </summary>
-        public void i1il1Illlili(Account refreshed)
+        public void UpdateFrom(Account refreshed)
         {
             Url = refreshed.Url;
             Username = refreshed.Username;

@@ -45,7 +45,7 @@ public sealed class AccountStore
             catch { }
             try
             {
-                var imported = Il11lillIII1I.IlIl1liiiIlI().ToList();
+                var imported = AccountChecks.GetCommandLineAccounts().ToList();
                 if (imported != null)
                 {
                     foreach (var account in imported)
@@ -86,14 +86,14 @@ public sealed class AccountStore
         {
             try
             {
-                var refreshed = Il11lillIII1I.IIii1iIii1ii(account.Username, account.Password, account.Url);
+                var refreshed = AccountChecks.FetchAccount(account.Username, account.Password, account.Url);
                 if (refreshed != null)
                 {
                     // The refresh call gets only the username, password and url, so the AccountId
                     // is copied back onto the result.
                     refreshed.AccountId = account.AccountId;
 
-                    DispatcherHelper.Run(new Action(() => account.i1il1Illlili(refreshed)));
+                    DispatcherHelper.Run(new Action(() => account.UpdateFrom(refreshed)));
                 }
             }
             catch { }
@@ -115,7 +115,7 @@ public sealed class AccountStore
         {
             try
             {
-                if (Il11lillIII1I.IlIl1lI(dialogResult.Username, dialogResult.Password, dialogResult.Url))
+                if (AccountChecks.CheckCredentials(dialogResult.Username, dialogResult.Password, dialogResult.Url))
                 {
                     account.Username = dialogResult.Username;
                     account.Password = dialogResult.Password;
@@ -164,9 +164,9 @@ public sealed class AccountStore
         {
             try
             {
-                if (Il11lillIII1I.IlIl1lI(account.Username, account.Password, account.Url))
+                if (AccountChecks.CheckCredentials(account.Username, account.Password, account.Url))
                 {
-                    if (l11lll1llIi.I11lIIiIliII(ResourceStringDecoder.LookupString(1890445841) + account.Url + ResourceStringDecoder.LookupString(1890445927) + account.Username + ResourceStringDecoder.LookupString(1890445956) + account.Password))
+                    if (PlayerApiCheck.IsAuthorized(ResourceStringDecoder.LookupString(1890445841) + account.Url + ResourceStringDecoder.LookupString(1890445927) + account.Username + ResourceStringDecoder.LookupString(1890445956) + account.Password))
                     {
                         return true;
                     }

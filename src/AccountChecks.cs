@@ -9,13 +9,13 @@ using torvizo_player.Classes;
 /// The account checks: the credential check, the refresh from the panel, and the accounts given on
 /// the command line.
 /// </summary>
-public static class Il11lillIII1I
+public static class AccountChecks
 {
     /// <summary>
     /// Passes when username and password are given and url is a host name or address with an
     /// optional numeric port.
     /// </summary>
-    public static bool IlIl1lI(string username, string password, string url)
+    public static bool CheckCredentials(string username, string password, string url)
     {
         if (username.IsNullOrEmpty() || password.IsNullOrEmpty() || !SplitUrl(url, out var host, out var port))
         {
@@ -27,7 +27,7 @@ public static class Il11lillIII1I
     /// <summary>
     /// Asks the panel for the account's state; null when the panel gives nothing.
     /// </summary>
-    public static Account IIii1iIii1ii(string username, string password, string url)
+    public static Account FetchAccount(string username, string password, string url)
     {
         SplitUrl(url, out var host, out var port);
         var result = XtreamApi.GetAccountInfoAsync(host, port, username, password, CancellationToken.None).GetAwaiter().GetResult();
@@ -41,7 +41,7 @@ public static class Il11lillIII1I
     /// <summary>
     /// Each http(s) address on the command line that carries username and password in its query.
     /// </summary>
-    public static IEnumerable<Account> IlIl1liiiIlI()
+    public static IEnumerable<Account> GetCommandLineAccounts()
     {
         foreach (var arg in Environment.GetCommandLineArgs())
         {
@@ -84,13 +84,13 @@ public static class Il11lillIII1I
     }
 }
 
-public static class l11lll1llIi
+public static class PlayerApiCheck
 {
     /// <summary>
     /// Fetches url as the other downloads do; passes when the reply is a player-API answer whose
     /// user info has auth 1.
     /// </summary>
-    public static bool I11lIIiIliII(string url)
+    public static bool IsAuthorized(string url)
     {
         var playerApi = new XtreamApi.JsonDownloader<torvizo_player.M3U.Xtream.Entities.XtreamPlayerApi> { Url = new Uri(url) }.Download();
         return playerApi?.user_info?.auth == 1;
