@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using libmpv.Json;
 using libmpv.HttpWeb;
 
+using torvizo_player;
 using torvizo_player.Classes;
 using torvizo_player.Controls.OpenDialog;
 
@@ -33,7 +34,7 @@ public sealed class AccountStore
             {
                 // If the roaming directory is missing, ReadAccountsFile creates it and returns
                 // null, so nothing is added from the file.
-                var loaded = ReadAccountsFile(Path.Combine(a.AppConfig.AppSettings.RoamingDir, ResourceStringDecoder.LookupString(1890632073)));
+                var loaded = ReadAccountsFile(Path.Combine(AppConfig.AppSettings.RoamingDir, ResourceStringDecoder.LookupString(1890632073)));
                 if (loaded != null)
                 {
                     foreach (var account in loaded)
@@ -60,7 +61,7 @@ public sealed class AccountStore
 
     public static void WriteAccountsFile(List<Account> list)
     {
-        var directory = a.AppConfig.AppSettings.RoamingDir;
+        var directory = AppConfig.AppSettings.RoamingDir;
         // The directory is created first so that opening the file for writing has a folder to
         // write into.
         if (!Directory.Exists(directory)) Directory.CreateDirectory(directory);
@@ -182,7 +183,7 @@ public sealed class AccountStore
     /// </summary>
     private static List<Account> ReadAccountsFile(string filePath)
     {
-        var directory = a.AppConfig.AppSettings.RoamingDir;
+        var directory = AppConfig.AppSettings.RoamingDir;
         if (!Directory.Exists(directory))
         {
             Directory.CreateDirectory(directory);

@@ -22,7 +22,7 @@ namespace torvizo_player
             XtreamApi.SetUserAgent(string.Empty);
             AccountStore.RunInBackgroundAsync();
             UpdateChecker.CheckForUpdatesAsync();
-            MainWindow = new a.DialogOwner();
+            MainWindow = new DialogOwner();
             MainWindow.Show();
         }
     }

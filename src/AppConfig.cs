@@ -2,11 +2,11 @@ using System;
 using System.IO;
 using libmpv.Json;
 
-namespace a
+namespace torvizo_player
 {
     public static class AppConfig
     {
-        public static readonly Logger ays = new Logger(AppSettings.RoamingDir + Path.DirectorySeparatorChar);
+        public static readonly Logger Log = new Logger(AppSettings.RoamingDir + Path.DirectorySeparatorChar);
 
         public sealed class AppSettings
         {

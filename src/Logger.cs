@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using torvizo_player;
 
 
 /// <summary>
@@ -11,7 +12,7 @@ public sealed class Logger
     public Logger(string prefix) { filePrefix = prefix; }
     public void WriteLog(string message)
     {
-        if (!a.AppConfig.AppSettings.Instance.IsLogging)
+        if (!AppConfig.AppSettings.Instance.IsLogging)
         {
             return;
         }

@@ -23,7 +23,7 @@ namespace torvizo_player.Controls.MessageBox
     }
 }
 
-namespace a
+namespace torvizo_player
 {
     /// <summary>
     /// The program's window, and the owner of its dialogs.
@@ -37,7 +37,7 @@ namespace a
         /// <summary>
         /// Shows a message box with the given buttons, over owner when there is one.
         /// </summary>
-        public static Task<MsgBoxResult> bfy(DialogOwner owner, string text, string caption, MsgBoxButtons buttons)
+        public static Task<MsgBoxResult> ShowAsync(DialogOwner owner, string text, string caption, MsgBoxButtons buttons)
         {
             var result = owner == null
                 ? MessageBox.Show(text, caption, (MessageBoxButton)buttons)

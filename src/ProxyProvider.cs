@@ -5,7 +5,7 @@ public static class ProxyProvider
     /// <summary>
     /// The proxy every download uses: the system's.
     /// </summary>
-    public static IWebProxy aih()
+    public static IWebProxy GetProxy()
     {
         return WebRequest.GetSystemWebProxy();
     }

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Threading;
 
+using torvizo_player;
 using torvizo_player.Controls.MessageBox;
 using libmpv.Extensions;
 using libmpv.HttpWeb;
@@ -51,14 +52,14 @@ public sealed class UpdateChecker
                             {
                                 var version = (string)data[ResourceStringDecoder.LookupString(1890445535)];
 
-                                a.AppConfig.ays.WriteLog(string.Format(ResourceStringDecoder.LookupString(1890445518), version));
+                                AppConfig.Log.WriteLog(string.Format(ResourceStringDecoder.LookupString(1890445518), version));
 
-                                var answer = await a.MessageDialogs.bfy((a.DialogOwner)null, string.Format(ResourceStringDecoder.LookupString(1890445554), version), ResourceStringDecoder.LookupString(1890445486), MsgBoxButtons.YesNoCancel);
+                                var answer = await MessageDialogs.ShowAsync(null, string.Format(ResourceStringDecoder.LookupString(1890445554), version), ResourceStringDecoder.LookupString(1890445486), MsgBoxButtons.YesNoCancel);
                                 if (answer == MsgBoxResult.Yes)
                                 {
                                     // Settings are saved before the updater starts and the app
                                     // shuts down, so current settings are kept.
-                                    a.AppConfig.AppSettings.SaveConfig();
+                                    AppConfig.AppSettings.SaveConfig();
                                     var updaterPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ResourceStringDecoder.LookupString(1890445475));
                                     System.Diagnostics.Process.Start(updaterPath);
                                     Application.Current.Shutdown();

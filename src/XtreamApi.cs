@@ -9,7 +9,7 @@ using libmpv.Json;
 using torvizo_player.M3U;
 using torvizo_player.M3U.Models;
 using torvizo_player.M3U.Xtream.Entities;
-using AppSettings = a.AppConfig.AppSettings;
+using AppSettings = torvizo_player.AppConfig.AppSettings;
 
 public sealed partial class XtreamApi
 {
@@ -523,7 +523,7 @@ public sealed partial class XtreamApi
 					httpWebClient.KeepAlive = true;
 					httpWebClient.AllowAutoRedirect = true;
 					httpWebClient.IgnoreCertificate = false;
-					httpWebClient.HttpProxy = ProxyProvider.aih();
+					httpWebClient.HttpProxy = ProxyProvider.GetProxy();
 					string text = ((WebClient)httpWebClient).DownloadString(this.Url);
 					if (text.Any())
 					{

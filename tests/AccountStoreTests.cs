@@ -7,7 +7,7 @@ using libmpv.Json;
 using torvizo_player.Classes;
 using torvizo_player.Controls.OpenDialog;
 using Xunit;
-using AppSettings = a.AppConfig.AppSettings;
+using AppSettings = torvizo_player.AppConfig.AppSettings;
 
 public class AccountStoreTests : IDisposable
 {
