@@ -25,27 +25,25 @@ public sealed partial class XtreamApi
 
     private sealed partial class LogoHolder
     {
-        internal void qv(XtreamChannels e, int position)
+        internal void AddChannel(XtreamChannels channel, int position)
         {
-            this.holder.Entries.Add(new M3UEntry(position, e.name, e.stream_id.ToString(), e.stream_icon, this.logoSize, null, null, null, 0, UrlTypeEnum.Live));
+            this.holder.Entries.Add(new M3UEntry(position, channel.name, channel.stream_id.ToString(), channel.stream_icon, this.logoSize, null, null, null, 0, UrlTypeEnum.Live));
         }
     }
 
     private sealed partial class ChannelSizeHolder
     {
-        internal void sp(XtreamChannels e, int position)
+        internal void AddMovie(XtreamChannels channel, int position)
         {
-            this.holder.Entries.Add(new M3UEntry(position, e.name, e.stream_id.ToString(), e.stream_icon, this.logoSize, e.container_extension, null, null, 0, UrlTypeEnum.Movie));
+            this.holder.Entries.Add(new M3UEntry(position, channel.name, channel.stream_id.ToString(), channel.stream_icon, this.logoSize, channel.container_extension, null, null, 0, UrlTypeEnum.Movie));
         }
     }
 
     private sealed partial class SeriesHolder
     {
-        internal void xp(XtreamSeries e)
+        internal void AddSeries(XtreamSeries series)
         {
-            int position = this.index;
-            this.index = position + 1;
-            this.holder.Entries.Add(new M3UEntry(position, e.name, e.series_id.ToString(), e.cover, this.logoSize, null, ResourceStringDecoder.LookupString(1890436795), e.plot, 0, UrlTypeEnum.Series));
+            this.holder.Entries.Add(new M3UEntry(this.index++, series.name, series.series_id.ToString(), series.cover, this.logoSize, null, ResourceStringDecoder.LookupString(1890436795), series.plot, 0, UrlTypeEnum.Series));
         }
     }
 }

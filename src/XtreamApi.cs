@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
 using libmpv.Extensions;
@@ -109,7 +108,7 @@ public sealed partial class XtreamApi
 			// Capacity is preset to the channel count; entries are appended by the per-item
 			// action, which is passed 1 as its start value.
 			logoHolder.holder.Entries = new List<M3UEntry>(channels.Count);
-			channels.ForEachEnumerable(new Action<XtreamChannels, int>(logoHolder.qv), 1, token);
+			channels.ForEachEnumerable(logoHolder.AddChannel, 1, token);
 		}
 		return new LoadResult(null, listHolder.Entries, null, null, 'L', null, null, null, null);
 	}
@@ -141,7 +140,7 @@ public sealed partial class XtreamApi
 			sizeHolder.holder = entriesHolder;
 			sizeHolder.logoSize = AppSettings.Instance.LogoSize;
 			sizeHolder.holder.Entries = new List<M3UEntry>(channels.Count);
-			channels.ForEachEnumerable(new Action<XtreamChannels, int>(sizeHolder.sp), 1, token);
+			channels.ForEachEnumerable(sizeHolder.AddMovie, 1, token);
 		}
 		return new LoadResult(null, entriesHolder.Entries, null, null, 'V', null, null, null, null);
 	}
@@ -182,7 +181,7 @@ public sealed partial class XtreamApi
 			seriesHolder.index = 1;
 			seriesHolder.logoSize = AppSettings.Instance.LogoSize;
 			seriesHolder.holder.Entries = new List<M3UEntry>(series.Count);
-			series.ForEachEnumerable(new Action<XtreamSeries>(seriesHolder.xp), token);
+			series.ForEachEnumerable(seriesHolder.AddSeries, token);
 		}
 		return new LoadResult(null, listHolder.Entries, null, null, 'S', null, null, null, null);
 	}
@@ -207,7 +206,7 @@ public sealed partial class XtreamApi
 			loader.index = 1;
 			loader.logoSize = AppSettings.Instance.LogoSize;
 			loader.collector.Entries = new List<M3UEntry>(seriesInfo.episodes.Count);
-			seriesInfo.episodes.ForEachEnumerable(new Action<KeyValuePair<string, List<XtreamSeriesEpisode>>>(loader.AddEpisodeGroup), loader.collector.Token);
+			seriesInfo.episodes.ForEachEnumerable(loader.AddEpisodeGroup, loader.collector.Token);
 		}
 		return new LoadResult(null, collector.Entries, null, null, 'S', null, null, null, null);
 	}
@@ -491,7 +490,7 @@ public sealed partial class XtreamApi
 	{
 		JsonDownloader<T> downloader = new JsonDownloader<T>();
 		downloader.Url = url;
-		return await Task.Run<T>(new Func<T>(downloader.Download), token).ConfigureAwait(false);
+		return await Task.Run<T>(downloader.Download, token).ConfigureAwait(false);
 	}
 
 	internal sealed class JsonDownloader<T>
@@ -524,7 +523,7 @@ public sealed partial class XtreamApi
 					httpWebClient.AllowAutoRedirect = true;
 					httpWebClient.IgnoreCertificate = false;
 					httpWebClient.HttpProxy = ProxyProvider.GetProxy();
-					string text = ((WebClient)httpWebClient).DownloadString(this.Url);
+					string text = httpWebClient.DownloadString(this.Url);
 					if (text.Any())
 					{
 						result = JsonSerializer.DeserializeObject<T>(text);
@@ -578,28 +577,22 @@ public sealed partial class XtreamApi
 		/// index lives on this object, numbering runs on across groups: groups of 3 and 2 episodes
 		/// give positions 1 to 5, not 1 to 3 and then 1 to 2.
 		/// </summary>
-		internal void AddEpisodeGroup(KeyValuePair<string, List<XtreamSeriesEpisode>> e)
+		internal void AddEpisodeGroup(KeyValuePair<string, List<XtreamSeriesEpisode>> group)
 		{
 			// Each group's episodes are added in list order and stop when the shared token is
 			// cancelled.
-			e.Value.ForEachEnumerable(this.episodeAction ?? (this.episodeAction = new Action<XtreamSeriesEpisode>(this.AddEpisode)), this.collector.Token);
+			group.Value.ForEachEnumerable(this.episodeAction ?? (this.episodeAction = this.AddEpisode), this.collector.Token);
 		}
 
 		/// <summary>
 		/// Adds one playlist entry per episode. Position is taken before index is incremented, so
 		/// the first episode is 1.
 		/// </summary>
-		internal void AddEpisode(XtreamSeriesEpisode e)
+		internal void AddEpisode(XtreamSeriesEpisode episode)
 		{
-			List<M3UEntry> entries = this.collector.Entries;
-			int num = this.index;
-			this.index = num + 1;
-			int position = num;
-			string title = e.title;
-			int id = e.id;
 			// When info is missing, image and plot are passed as null rather than skipping the
 			// episode.
-			entries.Add(new M3UEntry(position, title, id.ToString(), e.info?.movie_image, this.logoSize, e.container_extension, ResourceStringDecoder.LookupString(1890436795), e.info?.plot, 0, UrlTypeEnum.Series));
+			this.collector.Entries.Add(new M3UEntry(this.index++, episode.title, episode.id.ToString(), episode.info?.movie_image, this.logoSize, episode.container_extension, ResourceStringDecoder.LookupString(1890436795), episode.info?.plot, 0, UrlTypeEnum.Series));
 		}
 	}
 
