@@ -8,92 +8,92 @@ public static class DispatcherHelper {
     private static Dispatcher dispatcher;
 
     public static Dispatcher GetDispatcher() { return dispatcher; }
-    private static void SetDispatcher(Dispatcher e) { dispatcher = e; }
+    private static void SetDispatcher(Dispatcher value) { dispatcher = value; }
 
     /// <summary>
     /// Runs the action at once when there is no dispatcher or when already on its thread. Otherwise
     /// it queues the action at Normal priority and returns without waiting for it to run.
     /// </summary>
-    public static void Run(Action e) {
+    public static void Run(Action action) {
         if (GetDispatcher() == null || GetDispatcher().CheckAccess()) {
-            e();
+            action();
             return;
         }
-        GetDispatcher().BeginInvoke((Delegate)e, Array.Empty<object>());
+        GetDispatcher().BeginInvoke(action, Array.Empty<object>());
     }
 
     /// <summary>
     /// Always queues at Send priority, even from the UI thread. If there is no dispatcher, the
     /// action runs inline and null is returned, so callers must handle a null operation.
     /// </summary>
-    public static DispatcherOperation RunAsync(Action e) {
+    public static DispatcherOperation RunAsync(Action action) {
         if (GetDispatcher() != null) {
-            return GetDispatcher().BeginInvoke((Delegate)e, DispatcherPriority.Send, Array.Empty<object>());
+            return GetDispatcher().BeginInvoke(action, DispatcherPriority.Send, Array.Empty<object>());
         }
-        e();
+        action();
         return null;
     }
 
-    public static DispatcherOperation RunAsyncWithPriority(Action e, DispatcherPriority @as) {
+    public static DispatcherOperation RunAsyncWithPriority(Action action, DispatcherPriority priority) {
         if (GetDispatcher() != null) {
-            return GetDispatcher().BeginInvoke((Delegate)e, @as, Array.Empty<object>());
+            return GetDispatcher().BeginInvoke(action, priority, Array.Empty<object>());
         }
-        e();
+        action();
         return null;
     }
 
     /// <summary>
     /// Synchronous either way. It blocks the caller until the UI thread has run the action.
     /// </summary>
-    public static void InvokeIfNeeded(Action e) {
+    public static void InvokeIfNeeded(Action action) {
         if (GetDispatcher() == null || GetDispatcher().CheckAccess()) {
-            e();
+            action();
             return;
         }
-        GetDispatcher().Invoke(e);
+        GetDispatcher().Invoke(action);
     }
 
     /// <summary>
     /// Unlike InvokeIfNeeded, this goes through Dispatcher.Invoke even when already on the UI
     /// thread.
     /// </summary>
-    public static void Invoke2(Action e) {
+    public static void Invoke(Action action) {
         if (GetDispatcher() == null) {
-            e();
+            action();
             return;
         }
-        GetDispatcher().Invoke(e);
+        GetDispatcher().Invoke(action);
     }
 
-    public static void InvokeWithPriority(Action e, DispatcherPriority @as) {
+    public static void InvokeWithPriority(Action action, DispatcherPriority priority) {
         if (GetDispatcher() == null) {
-            e();
+            action();
             return;
         }
-        GetDispatcher().Invoke(e, @as, CancellationToken.None);
+        GetDispatcher().Invoke(action, priority, CancellationToken.None);
     }
 
-    public static void InvokeWithCancellation(Action e, CancellationToken @as) {
+    public static void InvokeWithCancellation(Action action, CancellationToken token) {
         if (GetDispatcher() == null) {
-            e();
+            action();
             return;
         }
-        GetDispatcher().Invoke(e, DispatcherPriority.Send, @as);
+        GetDispatcher().Invoke(action, DispatcherPriority.Send, token);
     }
 
-    public static void InvokeWithPriorityAndCancellation(Action e, DispatcherPriority @as, CancellationToken by) {
+    public static void InvokeWithPriorityAndCancellation(Action action, DispatcherPriority priority, CancellationToken token) {
         if (GetDispatcher() == null) {
-            e();
+            action();
             return;
         }
-        GetDispatcher().Invoke(e, @as, by);
+        GetDispatcher().Invoke(action, priority, token);
     }
 
-    public static T InvokeFunc<T>(Func<T> e, DispatcherPriority @as) {
+    public static T InvokeFunc<T>(Func<T> func, DispatcherPriority priority) {
         if (GetDispatcher() == null) {
-            return e();
+            return func();
         }
-        return GetDispatcher().Invoke(e, @as, CancellationToken.None);
+        return GetDispatcher().Invoke(func, priority, CancellationToken.None);
     }
 
     /// <summary>

@@ -15,9 +15,9 @@ public sealed class TextBinding {
     private UIElement target;
 
     public string GetText() { return text; }
-    public void SetText(string e) { text = e; }
+    public void SetText(string value) { text = value; }
     public TextChangedEventHandler GetChangedHandler() { return changedHandler; }
-    public void SetChangedHandler(TextChangedEventHandler e) { changedHandler = e; }
+    public void SetChangedHandler(TextChangedEventHandler value) { changedHandler = value; }
     public UIElement GetTarget() { return target; }
-    public void SetTarget(UIElement e) { target = e; }
+    public void SetTarget(UIElement value) { target = value; }
 }
