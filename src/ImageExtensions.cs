@@ -32,7 +32,7 @@ internal static class ImageExtensions
                     using (var client = new libmpv.HttpWeb.HttpWebClient())
                     {
                         client.Timeout = 5000;
-                        client.Accept = StringKeys.KeyTwo;
+                        client.Accept = StringKeys.AcceptHeader;
                         client.KeepAlive = true;
                         client.AllowAutoRedirect = true;
                         client.IgnoreCertificate = false;

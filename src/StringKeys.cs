@@ -9,7 +9,7 @@ public static class StringKeys {
     /// shift the others.
     /// </summary>
     public static readonly string KeyOne = ResourceStringDecoder.LookupString(1890447241);
-    public static readonly string KeyTwo = ResourceStringDecoder.LookupString(1890447118);
+    public static readonly string AcceptHeader = ResourceStringDecoder.LookupString(1890447118);
     public static readonly string KeyThree = ResourceStringDecoder.LookupString(1890446992);
     public static readonly string KeyFour = ResourceStringDecoder.LookupString(1890447038);
     /// <summary>

@@ -84,7 +84,7 @@ public sealed class UpdateChecker
             using (var wc = new HttpWebClient())
             {
                 wc.Timeout = 5000;
-                wc.Accept = StringKeys.KeyTwo;
+                wc.Accept = StringKeys.AcceptHeader;
                 wc.KeepAlive = true;
                 wc.AllowAutoRedirect = true;
                 wc.IgnoreCertificate = false;

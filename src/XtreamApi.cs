@@ -518,7 +518,7 @@ public sealed partial class XtreamApi
 					// The Referer is built from the request's own host and port, so each panel
 					// sees itself as the referrer.
 					httpWebClient.Referer = string.Format(ResourceStringDecoder.LookupString(1890448337), this.Url.Host, this.Url.Port);
-					httpWebClient.Accept = StringKeys.KeyTwo;
+					httpWebClient.Accept = StringKeys.AcceptHeader;
 					httpWebClient.KeepAlive = true;
 					httpWebClient.AllowAutoRedirect = true;
 					httpWebClient.IgnoreCertificate = false;
