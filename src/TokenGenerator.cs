@@ -8,7 +8,7 @@ public sealed class TokenGenerator
     /// <summary>
     /// Shared by all calls so each character does not create a new provider.
     /// </summary>
-    private static readonly RNGCryptoServiceProvider mt_rng = new RNGCryptoServiceProvider();
+    private static readonly RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider();
 
     public static string RandomString(int size, string charList)
     {
@@ -17,7 +17,7 @@ public sealed class TokenGenerator
         var randomBytes = new byte[4];
         for (var i = 0; i < buffer.Length; i++)
         {
-            mt_rng.GetBytes(randomBytes);
+            rng.GetBytes(randomBytes);
             // Each character uses four fresh random bytes as a UInt32 index reduced into charList;
             // an empty charList throws DivideByZeroException.
             buffer[i] = charList[(int) (BitConverter.ToUInt32(randomBytes, 0) % (uint) charList.Length)];
@@ -26,23 +26,23 @@ public sealed class TokenGenerator
         return new string(buffer);
     }
 
-    public static string Md5Token(string charList)
+    public static string Md5Token(string text)
     {
-        if (!charList.IsNullOrEmpty())
+        if (!text.IsNullOrEmpty())
         {
-            var etag = Md5(charList, 'A');
+            var md5 = Md5(text, 'A');
             // The 32-character uppercase MD5 hex is cut to its first 13 characters.
-            if (etag != null) return etag.UnsafeSubstring(0, 13);
+            if (md5 != null) return md5.UnsafeSubstring(0, 13);
         }
 
         return "1292867331105";
     }
 
-    public static string Sha1Token(string charList)
+    public static string Sha1Token(string text)
     {
-        if (!charList.IsNullOrEmpty())
+        if (!text.IsNullOrEmpty())
         {
-            var sha1 = Sha1(charList, 'a');
+            var sha1 = Sha1(text, 'a');
             // The 40-character lowercase SHA-1 hex is cut to its first 32 characters.
             if (sha1 != null) return sha1.UnsafeSubstring(0, 32);
         }
@@ -74,7 +74,7 @@ public sealed class TokenGenerator
         return "6AD856B20247629C340F382B983440F6";
     }
 
-    public static string Md5Combined(string text, string appId)
+    public static string Sha256Combined(string text, string appId)
     {
         if (!text.IsNullOrEmpty() && !appId.IsNullOrEmpty())
         {

@@ -17,7 +17,7 @@ public class TokenGeneratorTests
         Assert.Equal(Sha1Abc.Substring(0, 32), TokenGenerator.Sha1Token("abc"));
         Assert.Equal(Sha256Abc.ToUpperInvariant(), TokenGenerator.Sha256Token("abc"));
         Assert.Equal(Sha256Abc.ToUpperInvariant(), TokenGenerator.Sha256Digest("abc"));
-        Assert.Equal(Sha256Abc.ToUpperInvariant(), TokenGenerator.Md5Combined("ab", "c"));
+        Assert.Equal(Sha256Abc.ToUpperInvariant(), TokenGenerator.Sha256Combined("ab", "c"));
         Assert.Equal(Sha256Abc.Substring(0, 40).ToUpperInvariant(), TokenGenerator.Sha1Combined("a", "bc"));
     }
 
@@ -28,7 +28,7 @@ public class TokenGeneratorTests
         Assert.Equal("undefinedc0874f17ad8110ee574b4c9e", TokenGenerator.Sha1Token(null));
         Assert.Equal("91f83e3306b11ff08e4be2496c055264", TokenGenerator.Sha256Token(""));
         Assert.Equal("6AD856B20247629C340F382B983440F6", TokenGenerator.Sha256Digest(""));
-        Assert.Equal("b4e5404fc5bfcbf7c91a6b22e4731e1c", TokenGenerator.Md5Combined("abc", ""));
+        Assert.Equal("b4e5404fc5bfcbf7c91a6b22e4731e1c", TokenGenerator.Sha256Combined("abc", ""));
         Assert.Equal("fbe96fe44659204a22a7c415f0b527c3", TokenGenerator.Sha1Combined("", "abc"));
     }
 
