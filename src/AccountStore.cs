@@ -71,7 +71,7 @@ public sealed class AccountStore
         {
             try
             {
-                JsonSerializer.SerializeObject(stream, (object)list);
+                JsonSerializer.SerializeObject(stream, list);
             }
             catch { }
         }
@@ -94,7 +94,7 @@ public sealed class AccountStore
                     // is copied back onto the result.
                     refreshed.AccountId = account.AccountId;
 
-                    DispatcherHelper.Run(new Action(() => account.UpdateFrom(refreshed)));
+                    DispatcherHelper.Run(() => account.UpdateFrom(refreshed));
                 }
             }
             catch { }

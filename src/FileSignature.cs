@@ -3,12 +3,8 @@ public static class FileSignature
     #region Extended Methods
 
     /// <summary>
-    /// Checks the format.
+    /// True when a file's first three bytes are those of a BMP, PNG, JPEG, GIF or TIFF image.
     /// </summary>
-    /// <param name="prefix">The prefix.</param>
-    /// <param name="middle">The middle.</param>
-    /// <param name="suffix">The suffix.</param>
-    /// <returns><see langword="true" /> if [is format] [the specified prefix]; otherwise, <see langword="false" />.</returns>
     public static bool IsKnownImageHeader(byte prefix, byte middle, byte suffix)
     {
         switch (prefix)

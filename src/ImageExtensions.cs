@@ -19,14 +19,13 @@ internal static class ImageExtensions
 		string key, 
 		CancellationToken token)
 	{
-		ImageSource result;
 		// Only HTTP urls are downloaded. Anything else returns the placeholder without a network
 		// call.
 		if (url.IsHttp())
 		{
 			// The token only stops the task before it starts, and then the await throws. A
 			// download already running is not cancelled.
-			result = await Task.Run<ImageSource>(() => { 
+			return await Task.Run<ImageSource>(() => { 
                 try
                 {
                     using (var client = new libmpv.HttpWeb.HttpWebClient())
@@ -41,7 +40,7 @@ internal static class ImageExtensions
                         {
                             var frame = BitmapFrame.Create(stream, BitmapCreateOptions.IgnoreImageCache, BitmapCacheOption.OnLoad);
                             if (frame != null)
-                                return (ImageSource)frame;
+                                return frame;
                         }
                     
                     }
@@ -50,9 +49,7 @@ internal static class ImageExtensions
                 // A failed download returns null, not the placeholder.
                 return null;
             }, token);                   
-            return result;
 		}
-		result = ImageExtensions.Placeholder;
-		return result;
+		return ImageExtensions.Placeholder;
 	}
 }
