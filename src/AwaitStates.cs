@@ -17,8 +17,8 @@ internal static class AwaitStates {
         private IResultSource<int> awaiter;
         private int step;
         [DebuggerHidden]
-        public IntStateMachine(int e) {
-            state = e;
+        public IntStateMachine(int initialState) {
+            state = initialState;
             initialThreadId = Thread.CurrentThread.ManagedThreadId;
         }
     }
@@ -33,8 +33,8 @@ internal static class AwaitStates {
         private int initialThreadId;
         private int parameter;
         [DebuggerHidden]
-        public IntStateBase(int e) {
-            state = e;
+        public IntStateBase(int initialState) {
+            state = initialState;
             initialThreadId = Thread.CurrentThread.ManagedThreadId;
         }
     }
@@ -52,8 +52,8 @@ internal static class AwaitStates {
         private int counter;
         private IResultSource<int> awaiter;
         [DebuggerHidden]
-        public IntStateBox(int e) {
-            state = e;
+        public IntStateBox(int initialState) {
+            state = initialState;
             initialThreadId = Thread.CurrentThread.ManagedThreadId;
         }
     }
